@@ -86,7 +86,7 @@ public class Ads_Manager_Script : MonoBehaviour
     IEnumerator ShowBannerWhenReady()
     {
         // Polls every half second with no time limit until the banner placement is ready.
-        while (!Advertisement.IsReady("banner"))
+        while (!Advertisement.IsReady(bannerPlacement))
         {
             yield return new WaitForSeconds(0.5f);
         }
@@ -163,9 +163,8 @@ public class Ads_Manager_Script : MonoBehaviour
 
         if (ad != null)
         {
-            // No callback is passed, so nothing here calls ResumeGame or clears AddIsPlaying when
-            // this ad ends.
-            ad.Show();
+            // The same callback as the skippable ad, so its end resumes the game.
+            ad.Show(new ShowAdCallbacks { finishCallback = HandleShowResult });
         }
     }
 

@@ -11,6 +11,7 @@ public class Ball_Script : MonoBehaviour {
     private Sound_Manager_Script soundmanager;
 
     private bool HasHit;
+    private bool HasDied;
 
 
     [SerializeField]
@@ -47,10 +48,11 @@ public class Ball_Script : MonoBehaviour {
             print("hit the fucking flipper");
         }
         
-        // This is a separate check, so a boundary hit never plays the thud but always plays the
-        // death noise.
-        if (collision.gameObject.tag == "Boundries")
+        // This is a separate check, so a boundary hit never plays the thud. HasDied keeps it to one
+        // death, even when two boundaries are touched in the same frame.
+        if (!HasDied && collision.gameObject.tag == "Boundries")
         {
+            HasDied = true;
             soundmanager.PlayDeathNoise();
             StartCoroutine(DestroyBall());
             print("SSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSSS");

@@ -49,9 +49,8 @@ public class Goal_script : MonoBehaviour
     void OnTriggerEnter2D(Collider2D collision)
     {
         
-        // Checks that some Ball-tagged object exists in the scene, not that the collider entering
-        // here is the ball.
-        if (GameObject.FindGameObjectWithTag("Ball"))
+        // Only the ball's first entry counts, so one win starts one countdown.
+        if (collision.gameObject.tag == "Ball" && !BallHasEntered)
         {
             soundmanager.PlayWinner();
             BallHasEntered = true;

@@ -72,9 +72,13 @@ public class FlowTests : GameTest
         Assert.Equal(2, Scene);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Panel.activeInHierarchy);
-        Assert.Contains("Ad shown: NonSkipableVideo", Run("net carrier", "click Skip", "click WatchAd"));
+        Run("net carrier", "click Skip");
+        var shower = Ads;
+        Assert.Contains("Ad shown: NonSkipableVideo", Run("click WatchAd"));
         Assert.Equal(3, Scene);
         Assert.Equal(1f, Time.timeScale);
+        // The ad's end resumes the game for the manager that showed it.
+        Assert.False(shower.AddIsPlaying);
     }
 
     [Fact]

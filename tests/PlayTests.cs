@@ -64,7 +64,12 @@ public class PlayTests : GameTest
     {
         ToFirstLevel();
         Run("tap", "release", "hit Boundries", "send PlayButton RestartLevel", "tap");
+        var bat = Find("Bat");
+        bat.AddComponent<Collider2D>();
+        Host.Trigger(bat, Find("Goal"));
+        Assert.DoesNotContain("Winner", Run("release"));
         Assert.Contains("PlayOneShot Winner", Run("enter Goal"));
+        Assert.DoesNotContain("Winner", Run("enter Goal"));
         Run("wait 1.9");
         Assert.Equal(2, Scene);
         Run("wait 0.2");
