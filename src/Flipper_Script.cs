@@ -12,7 +12,7 @@ public class Flipper_Script : MonoBehaviour
     //BAT
     //*******************************    
     //Used to change the speed of the flipper
-    private HingeJoint2D GetHinge;
+    private HingeJoint2D Hinge;
     private JointMotor2D HingeMotor;
     /// <summary>
     /// The opposite signs give opposite directions. Both directions use MotorTorque as the maximum
@@ -63,13 +63,13 @@ public GameObject GameManagerObject;
         
 
         //This is how we acess the seperate components on the in-game Object
-        GetHinge = this.gameObject.GetComponent<HingeJoint2D>();
+        Hinge = this.gameObject.GetComponent<HingeJoint2D>();
 
         //This is used to see what speed this specific hinge is going at 
-        HingeMotor = GetHinge.motor;
+        HingeMotor = Hinge.motor;
         // The motor stays off until the first tap, so the bat rests under physics alone.
-        GetHinge.motor = HingeMotor;
-        GetHinge.useMotor = false;
+        Hinge.motor = HingeMotor;
+        Hinge.useMotor = false;
 
         // A banner is requested each time a scene with a flipper initialises.
         adsmanager.ShowBannerAdd();
@@ -83,12 +83,12 @@ public GameObject GameManagerObject;
         gamemanager = GameManagerObject.gameObject.GetComponent<Game_Manager_Script>();
 
         //This is how we acess the seperate components on the in-game Object
-        GetHinge = this.gameObject.GetComponent<HingeJoint2D>();
+        Hinge = this.gameObject.GetComponent<HingeJoint2D>();
 
         //This is used to see what speed this specific hinge is going at 
-        HingeMotor = GetHinge.motor;
-        GetHinge.motor = HingeMotor;
-        GetHinge.useMotor = false;
+        HingeMotor = Hinge.motor;
+        Hinge.motor = HingeMotor;
+        Hinge.useMotor = false;
 
 
     }
@@ -99,11 +99,11 @@ public GameObject GameManagerObject;
         if (Input.GetMouseButtonDown(0))
         {
             //This is used to see what speed this specific hinge is going at 
-            HingeMotor = GetHinge.motor;
-            GetHinge.useMotor = true;
+            HingeMotor = Hinge.motor;
+            Hinge.useMotor = true;
             HingeMotor.motorSpeed = MotorSpeedUp;
             HingeMotor.maxMotorTorque = MotorTorque;
-            GetHinge.motor = HingeMotor;
+            Hinge.motor = HingeMotor;
 
             // True while the skip menu is open, so taps on the menu make no flipper sound.
             if (!ingamecanvas.StopFlipperSound)
@@ -125,11 +125,11 @@ public GameObject GameManagerObject;
         else if (Input.GetMouseButtonUp(0))
         {
             //This is used to see what speed this specific hinge is going at
-            HingeMotor = GetHinge.motor;
-            GetHinge.useMotor = true;
+            HingeMotor = Hinge.motor;
+            Hinge.useMotor = true;
             HingeMotor.motorSpeed = MotorSpeedDown;
             HingeMotor.maxMotorTorque = MotorTorque;
-            GetHinge.motor = HingeMotor;
+            Hinge.motor = HingeMotor;
         }
     }
 

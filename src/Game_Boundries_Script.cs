@@ -19,7 +19,7 @@ public class Game_Boundries_Script : MonoBehaviour
 
     Sound_Manager_Script soundmanager;
 
-    GameObject DeleteBall;
+    GameObject Ball;
 
 
 
@@ -31,7 +31,7 @@ public class Game_Boundries_Script : MonoBehaviour
 
         soundmanager = GameManagerObject.gameObject.GetComponent<Sound_Manager_Script>();
 
-        DeleteBall = GameObject.FindGameObjectWithTag("Ball");
+        Ball = GameObject.FindGameObjectWithTag("Ball");
 
     }
 
@@ -51,7 +51,7 @@ public class Game_Boundries_Script : MonoBehaviour
 
         adsmanager = GameManagerObject.gameObject.GetComponent<Ads_Manager_Script>();
 
-        DeleteBall = GameObject.FindGameObjectWithTag("Ball");
+        Ball = GameObject.FindGameObjectWithTag("Ball");
     }
 
     // Update is called once per framess
@@ -59,7 +59,7 @@ public class Game_Boundries_Script : MonoBehaviour
     {
         // Looked up every frame because the ball only exists after the first tap and is replaced
         // on restart. It is null when there is no ball.
-        DeleteBall = GameObject.FindGameObjectWithTag("Ball");
+        Ball = GameObject.FindGameObjectWithTag("Ball");
     }
 
 
