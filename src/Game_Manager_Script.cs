@@ -29,8 +29,8 @@ public class Game_Manager_Script : MonoBehaviour
 
 
     /// <summary>
-    /// Mirrors PlayerPrefs "BallDeaths". It is read at init and after every scene load, and
-    /// RestartLevel is the only code that increases it.
+    /// Mirrors PlayerPrefs "BallDeaths". It is read at init and after every scene load. Ball_Script
+    /// adds one on each lost ball, and RestartLevel saves it plus one.
     /// </summary>
     public int NumberBallRespawns;
     /// <summary>
